@@ -218,6 +218,7 @@ public static class Memorizer
         // The list is cleared before Load, so Load reads the now empty file and keeps nothing from
         // before.
         list = new Dictionary<string, string>();
+        oldKeyList.Clear();
         Load();
     }
 }

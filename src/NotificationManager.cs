@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 public class NotificationManager : SMonoBehaviour<NotificationManager> {
@@ -59,7 +60,7 @@ public class NotificationManager : SMonoBehaviour<NotificationManager> {
 					// Expected reply: interval,h values split by '|',prod,sumprod,maxprod,energy,
 					// then any number of log entries.
 					string[] array = msg.Split(',');
-					background_interval = double.Parse(array[0]);
+					background_interval = double.Parse(array[0], CultureInfo.InvariantCulture);
 
 					string[] array2 = array[1].Split('|');
 					for (int i = 0; i < array2.Length; i++)
@@ -69,21 +70,21 @@ public class NotificationManager : SMonoBehaviour<NotificationManager> {
 							h[i] = int.Parse(array2[i]);
 					}
 
-					double _d = double.Parse(array[2]);
+					double _d = double.Parse(array[2], CultureInfo.InvariantCulture);
 					// Rounds to one decimal before converting: 1234.56 becomes "1,234.6".
-					// decimal.Parse then relies on the current culture's group separator.
-					string _s = _d.ToString("N1");
-					_prod = decimal.Parse(_s);
+					// The reply uses dot decimals, so every parse and format here is invariant.
+					string _s = _d.ToString("N1", CultureInfo.InvariantCulture);
+					_prod = decimal.Parse(_s, CultureInfo.InvariantCulture);
 
-					double _dsumProd = double.Parse(array[3]);
-					string _ssumprod = _dsumProd.ToString("N1");
-					_sumprod = decimal.Parse(_ssumprod);
+					double _dsumProd = double.Parse(array[3], CultureInfo.InvariantCulture);
+					string _ssumprod = _dsumProd.ToString("N1", CultureInfo.InvariantCulture);
+					_sumprod = decimal.Parse(_ssumprod, CultureInfo.InvariantCulture);
 
-					double _dmaxProd = double.Parse(array[4]);
-					string _smaxprod = _dmaxProd.ToString("N1");
-					_maxprod = decimal.Parse(_smaxprod);
+					double _dmaxProd = double.Parse(array[4], CultureInfo.InvariantCulture);
+					string _smaxprod = _dmaxProd.ToString("N1", CultureInfo.InvariantCulture);
+					_maxprod = decimal.Parse(_smaxprod, CultureInfo.InvariantCulture);
 
-					_energy = float.Parse(array[5]);
+					_energy = float.Parse(array[5], CultureInfo.InvariantCulture);
 
 					log.Clear();
 					if (array.Length > 6)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -19,5 +20,26 @@ public class NotificationManagerTests
         Assert.True(manager.background_interval >= 0);
         Assert.Empty(manager.log);
         Assert.True(manager.isSetBackParamater);
+    }
+
+    [Fact]
+    public void ReadsTheDotDecimalReplyUnderACommaDecimalLocale()
+    {
+        CultureInfo before = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            NotificationManager manager = new GameObject("NotificationManager").AddComponent<NotificationManager>();
+            manager.h = new int[1];
+            manager.StartPause(true, new int[] { 1 }, 60, 5000m, 1.5m, 1234.56m, 80.5f, 10f, false, new string[0], new string[0]);
+            manager.StartPause(false, null, 0, 0m, 0m, 0m, 0f, 0f, false, null, null);
+
+            Assert.Equal(1234.6m, manager._prod);
+            Assert.Equal(80.5f, manager._energy);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
     }
 }
