@@ -86,7 +86,7 @@ public static class Memorizer
         bool[] bools = new bool[list[key].Length];
         for (int i = 0; i < bools.Length; i++)
         {
-            bools[i] = list[key].Substring(i, 1) == "1" ? true : false;
+            bools[i] = list[key].Substring(i, 1) == "1";
         }
         return bools;
     }
@@ -111,10 +111,10 @@ public static class Memorizer
     {
         try
         {
-            var type = System.ComponentModel.TypeDescriptor.GetConverter(typeof(T));
-            if (type != null)
+            var converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(T));
+            if (converter != null)
             {
-                result = (T)type.ConvertFromString(input);
+                result = (T)converter.ConvertFromString(input);
                 return true;
             }
             return false;
@@ -136,11 +136,11 @@ public static class Memorizer
         bool isSaveData = false;
 
         StringBuilder sData = new StringBuilder();
-        if (fromSaveDataCheck == true)
+        if (fromSaveDataCheck)
         {
             foreach (KeyValuePair<string, string> pair in list)
             {
-                sData.AppendLine(string.Empty + pair.Key + "," + pair.Value);
+                sData.AppendLine(pair.Key + "," + pair.Value);
             }
             isSaveData = true;
         }
@@ -160,7 +160,7 @@ public static class Memorizer
                     continue;
                 }
 
-                sData.AppendLine(string.Empty + pair.Key + "," + pair.Value);
+                sData.AppendLine(pair.Key + "," + pair.Value);
             }
         }
 
