@@ -39,18 +39,16 @@ public class NotificationManager : SMonoBehaviour<NotificationManager> {
 					double d_maxprod = (double)maxprod;
 					double d_speed = (double)speed;
 					double d_prod = (double)prod;
-					float f_energy = energy;
-					float f_damage = damage;
 
 					isSetBackParamater = false;
-					foreach (string array in message)
+					foreach (string line in message)
 					{
-							Debug.Log(array);
+							Debug.Log(line);
 					}
-					Debug.Log(d_maxprod + "," + d_speed + "," + d_prod + "," + f_energy + "," + f_damage);
+					Debug.Log(d_maxprod + "," + d_speed + "," + d_prod + "," + energy + "," + damage);
 					// Arguments are passed in this order, and the service is expected to read them
 					// in that order.
-					m_plugin.Call("startService", new object[] { have, interval, d_maxprod, d_speed, d_prod, f_energy, f_damage, isTwoParamater, enemyInfo, message });
+					m_plugin.Call("startService", new object[] { have, interval, d_maxprod, d_speed, d_prod, energy, damage, isTwoParamater, enemyInfo, message });
 			}
 			else
 			{
@@ -59,39 +57,39 @@ public class NotificationManager : SMonoBehaviour<NotificationManager> {
 					Debug.Log("Device: msg: " + msg);
 					// Expected reply: interval,h values split by '|',prod,sumprod,maxprod,energy,
 					// then any number of log entries.
-					string[] array = msg.Split(',');
-					background_interval = double.Parse(array[0], CultureInfo.InvariantCulture);
+					string[] fields = msg.Split(',');
+					background_interval = double.Parse(fields[0], CultureInfo.InvariantCulture);
 
-					string[] array2 = array[1].Split('|');
-					for (int i = 0; i < array2.Length; i++)
+					string[] hValues = fields[1].Split('|');
+					for (int i = 0; i < hValues.Length; i++)
 					{
 							// h must already hold at least as many slots as the reply has '|'
 							// fields.
-							h[i] = int.Parse(array2[i]);
+							h[i] = int.Parse(hValues[i]);
 					}
 
-					double _d = double.Parse(array[2], CultureInfo.InvariantCulture);
+					double _dProd = double.Parse(fields[2], CultureInfo.InvariantCulture);
 					// Rounds to one decimal before converting: 1234.56 becomes "1,234.6".
 					// The reply uses dot decimals, so every parse and format here is invariant.
-					string _s = _d.ToString("N1", CultureInfo.InvariantCulture);
-					_prod = decimal.Parse(_s, CultureInfo.InvariantCulture);
+					string _sprod = _dProd.ToString("N1", CultureInfo.InvariantCulture);
+					_prod = decimal.Parse(_sprod, CultureInfo.InvariantCulture);
 
-					double _dsumProd = double.Parse(array[3], CultureInfo.InvariantCulture);
+					double _dsumProd = double.Parse(fields[3], CultureInfo.InvariantCulture);
 					string _ssumprod = _dsumProd.ToString("N1", CultureInfo.InvariantCulture);
 					_sumprod = decimal.Parse(_ssumprod, CultureInfo.InvariantCulture);
 
-					double _dmaxProd = double.Parse(array[4], CultureInfo.InvariantCulture);
+					double _dmaxProd = double.Parse(fields[4], CultureInfo.InvariantCulture);
 					string _smaxprod = _dmaxProd.ToString("N1", CultureInfo.InvariantCulture);
 					_maxprod = decimal.Parse(_smaxprod, CultureInfo.InvariantCulture);
 
-					_energy = float.Parse(array[5], CultureInfo.InvariantCulture);
+					_energy = float.Parse(fields[5], CultureInfo.InvariantCulture);
 
 					log.Clear();
-					if (array.Length > 6)
+					if (fields.Length > 6)
 					{
-							for (int i = 6; i < array.Length; i++)
+							for (int i = 6; i < fields.Length; i++)
 							{
-									log.Add(array[i]);
+									log.Add(fields[i]);
 							}
 					}
 
