@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using SylaRiaFramework;
 
-#if UNITY_IOS
-#endif
-
 public class SNSManager : SMonoBehaviour<SNSManager>
 {
     int max_share_cnt = 0;
